@@ -23,19 +23,21 @@ namespace TordaTix.SalaryTimer
         {
             // The allowance drops by 1 for every 2 earned above 100000. Example: 110000 gross
             // leaves 8105 - 5000 = 3105.
+            // The taper works on a copy, so the field keeps the full allowance for the next call.
+            double allowance = personalTaxAllowance;
             if (annualGross - additionalRateAdjuster > 0)
             {
-                personalTaxAllowance -= (annualGross - additionalRateAdjuster) / 2;
+                allowance -= (annualGross - additionalRateAdjuster) / 2;
                 // The allowance is clamped so that it never goes negative; it reaches 0 from a
                 // gross of 116210 upward.
-                if (personalTaxAllowance < 0)
+                if (allowance < 0)
                 {
-                    personalTaxAllowance = 0;
+                    allowance = 0;
                 }
             }
 
             double annualTax = 0;
-            double taxableGross = annualGross - personalTaxAllowance;
+            double taxableGross = annualGross - allowance;
 
             // The additional-rate limit is compared with taxable income, which is gross after the
             // tapered allowance.

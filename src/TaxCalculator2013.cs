@@ -23,18 +23,20 @@ namespace TordaTix.SalaryTimer
         {
             // The allowance falls by half of the gross above 100000. Example: 110000 gross leaves
             // 9440 - 5000 = 4440.
+            // The taper works on a copy, so the field keeps the full allowance for the next call.
+            double allowance = personalTaxAllowance;
             if (annualGross - additionalRateAdjuster > 0)
             {
-                personalTaxAllowance -= (annualGross - additionalRateAdjuster) / 2;
+                allowance -= (annualGross - additionalRateAdjuster) / 2;
                 // The allowance is clamped at 0, which is reached from a gross of 118880 upward.
-                if (personalTaxAllowance < 0)
+                if (allowance < 0)
                 {
-                    personalTaxAllowance = 0;
+                    allowance = 0;
                 }
             }
 
             double annualTax = 0;
-            double taxableGross = annualGross - personalTaxAllowance;
+            double taxableGross = annualGross - allowance;
 
             // The additional-rate limit applies to taxable income after the tapered allowance.
             if (taxableGross > additionalRateUpperLimit)
