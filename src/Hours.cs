@@ -167,7 +167,7 @@ namespace TordaTix.SalaryTimer
         /// </summary>
         /// <param name="time">A DateTime possibly in the past or future.</param>
         /// <returns>A DateTime with the date set from right now and the time from the provided DateTime.</returns>
-        private DateTime AddCurrentDate(DateTime time)
+        internal DateTime AddCurrentDate(DateTime time)
         {
             DateTime now = DateTime.Now;
             // Seconds are dropped on purpose, so times are whole minutes. This matches the
