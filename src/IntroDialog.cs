@@ -42,17 +42,18 @@ namespace TordaTix.SalaryTimer
             // 
             this.lblIntro.Location = new Point(12, 12);
             this.lblIntro.Name = "lblIntro";
-            this.lblIntro.Size = new Size(296, 104);
+            this.lblIntro.Size = new Size(296, 136);
             this.lblIntro.TabIndex = 0;
             this.lblIntro.Text = "Salary Timer ticks up what you earn through your working day, second by second. "
                 + "Pounds are shown after UK income tax and National Insurance; dollars and euros before tax.\r\n\r\n"
                 + "You can also time your breaks, see your tax and work out what a raise is worth.\r\n\r\n"
-                + "The next dialogs ask for your salary and your working hours.";
+                + "At the first start, the next dialogs ask for your salary and your working hours; "
+                + "the File menu changes them later.";
             // 
             // btnOK
             // 
             this.btnOK.DialogResult = DialogResult.OK;
-            this.btnOK.Location = new Point(122, 124);
+            this.btnOK.Location = new Point(122, 156);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(75, 23);
             this.btnOK.TabIndex = 1;
@@ -64,7 +65,7 @@ namespace TordaTix.SalaryTimer
             this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(320, 159);
+            this.ClientSize = new Size(320, 191);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.lblIntro);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -68,7 +68,7 @@ namespace TordaTix.SalaryTimer
             this.lvBreakdown.FullRowSelect = true;
             this.lvBreakdown.Location = new Point(12, 12);
             this.lvBreakdown.Name = "lvBreakdown";
-            this.lvBreakdown.Size = new Size(436, 150);
+            this.lvBreakdown.Size = new Size(436, 124);
             this.lvBreakdown.TabIndex = 0;
             this.lvBreakdown.View = View.Details;
             this.colPeriod.Text = "Per";
@@ -85,7 +85,7 @@ namespace TordaTix.SalaryTimer
             // btnOK
             // 
             this.btnOK.DialogResult = DialogResult.OK;
-            this.btnOK.Location = new Point(192, 172);
+            this.btnOK.Location = new Point(192, 146);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(75, 23);
             this.btnOK.TabIndex = 1;
@@ -97,7 +97,7 @@ namespace TordaTix.SalaryTimer
             this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(460, 207);
+            this.ClientSize = new Size(460, 181);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.lvBreakdown);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;

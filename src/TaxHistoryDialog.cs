@@ -85,7 +85,7 @@ namespace TordaTix.SalaryTimer
             this.lvHistory.FullRowSelect = true;
             this.lvHistory.Location = new Point(12, 32);
             this.lvHistory.Name = "lvHistory";
-            this.lvHistory.Size = new Size(346, 230);
+            this.lvHistory.Size = new Size(346, 200);
             this.lvHistory.TabIndex = 1;
             this.lvHistory.View = View.Details;
             this.colTaxYear.Text = "Tax year";
@@ -100,7 +100,7 @@ namespace TordaTix.SalaryTimer
             // btnOK
             // 
             this.btnOK.DialogResult = DialogResult.OK;
-            this.btnOK.Location = new Point(147, 272);
+            this.btnOK.Location = new Point(147, 242);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(75, 23);
             this.btnOK.TabIndex = 2;
@@ -112,7 +112,7 @@ namespace TordaTix.SalaryTimer
             this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(370, 307);
+            this.ClientSize = new Size(370, 277);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.lvHistory);
             this.Controls.Add(this.lblGross);
