@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -82,7 +83,7 @@ namespace TordaTix.SalaryTimer
             this.btnOK.TabIndex = 1;
             this.btnOK.Text = "OK";
             this.btnOK.UseVisualStyleBackColor = true;
-            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            this.btnOK.Click += new EventHandler(this.btnOK_Click);
             // 
             // ProjectedEarningsDialog
             // 
@@ -105,7 +106,7 @@ namespace TordaTix.SalaryTimer
         /// <summary>
         /// The dialog is opened with Show, where a DialogResult does not close it.
         /// </summary>
-        private void btnOK_Click(object sender, System.EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             Close();
         }
