@@ -68,12 +68,13 @@ namespace TordaTix.SalaryTimer
             onBreak = false;
 
             // The timer field is static, so a second BreakDialog replaces the timer used by every
-            // open instance. System.Timers.Timer raises Elapsed on a pool thread unless a
-            // SynchronizingObject is set, so the label updates below marshal through Invoke.
+            // open instance. Once the dialog's handle exists, Elapsed runs on its UI thread, in turn
+            // with the break buttons' clicks; before that it runs on a pool thread, so the label
+            // updates below marshal through Invoke.
             timer = new System.Timers.Timer(timerIntervalMilliseconds);
             timer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimerInterval);
             timer.Enabled = true;
-            timer.SynchronizingObject = Parent;
+            timer.SynchronizingObject = this;
 
             // Shows the day's running total straight away, before any tick.
             UpdateAmountLabel(lblDailyTotal, totalBreakTimer);
@@ -369,11 +370,11 @@ namespace TordaTix.SalaryTimer
 
         /// <summary>
         /// Ticks once a second. Time is only added to the active timer and the daily total while a
-        /// break is running.
+        /// break is running, and not by a tick queued before Finish stopped the timer.
         /// </summary>
         private void OnTimerInterval(object source, System.Timers.ElapsedEventArgs e)
         {
-            if (onBreak)
+            if (onBreak && timer.Enabled)
             {
                 activeBreakTimer.Update();
                 totalBreakTimer.Update();
