@@ -88,6 +88,11 @@ namespace TordaTix.SalaryTimer
                 components.Dispose();
             }
 
+            if (disposing)
+            {
+                timer.Dispose();
+            }
+
             base.Dispose(disposing);
         }
 
