@@ -88,7 +88,7 @@ namespace TordaTix.SalaryTimer
             // Example: 22600 a year gives 1883.33 a month, 100 a day, and at 8 hours 12.50 an
             // hour.
             this.GrossMonth   = GrossAnnual.Value / 12.0;
-            this.GrossDay     = GrossAnnual.Value / 226.0;
+            this.GrossDay     = GrossAnnual.Value / Hours.daysWorkedPerYear;
             // HoursWorked of zero gives an infinite hourly rate rather than an exception.
             this.GrossHour    = GrossDay / HoursWorked.Value;
             this.GrossMinute  = GrossHour / 60.0;
@@ -111,7 +111,7 @@ namespace TordaTix.SalaryTimer
             this.GrossMinute  = GrossHour / 60;
             this.GrossSecond  = GrossMinute / 60;
             this.GrossDay     = GrossHour * HoursWorked.Value;
-            this.GrossAnnual  = GrossDay * 226;
+            this.GrossAnnual  = GrossDay * Hours.daysWorkedPerYear;
             this.GrossMonth   = GrossAnnual.Value / 12;
             
             InitTaxes();
@@ -159,14 +159,14 @@ namespace TordaTix.SalaryTimer
             // of deductions.
             this.TaxAnnual  = taxCalculator.CalcAnnualTax(GrossAnnual.Value);
             this.TaxMonth   = TaxAnnual / 12;
-            this.TaxDay     = TaxAnnual / 226;
+            this.TaxDay     = TaxAnnual / Hours.daysWorkedPerYear;
             this.TaxHour    = TaxDay / HoursWorked.Value;
             this.TaxMinute  = TaxHour / 60;
             this.TaxSecond  = TaxMinute / 60;
             
             this.NIAnnual   = taxCalculator.CalcAnnualNatIns(GrossAnnual.Value);
             this.NIMonth    = NIAnnual / 12;
-            this.NIDay      = NIAnnual / 226;
+            this.NIDay      = NIAnnual / Hours.daysWorkedPerYear;
             this.NIHour     = NIDay / HoursWorked.Value;
             this.NIMinute   = NIHour / 60;
             this.NISecond   = NIMinute / 60;
