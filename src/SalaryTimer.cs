@@ -203,8 +203,8 @@ namespace TordaTix.SalaryTimer
 
 		private void aboutMenuItem_Click(object sender, EventArgs e)
 		{
-			AboutTordaTixDialog amcd = new AboutTordaTixDialog();
-			amcd.ShowDialog();
+			AboutTordaTixDialog atd = new AboutTordaTixDialog();
+			atd.ShowDialog();
 		}
 
 		private void aboutSalaryTimerMenuItem_Click(object sender, EventArgs e)
